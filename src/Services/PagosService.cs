@@ -1,0 +1,161 @@
+using Microsoft.EntityFrameworkCore;
+using myEduSis.Data;
+using myEduSis.Models;
+
+namespace myEduSis.Services
+{
+    public class PagosService
+    {
+        private readonly MyEduSisContext _context;
+        public PagosService (MyEduSisContext context)
+        {
+            _context = context;
+        }
+
+        public async Task<List<CuponPago>> GetCuponesPagos()
+        {
+            return await _context.CuponesPagos.OrderByDescending(p => p.Id).ToListAsync();
+        }
+
+        /// <summary>
+        /// Read without tracking, so a later Update attaches the returned instance as a fresh
+        /// entity. Returns null when the id does not exist.
+        /// </summary>
+        public async Task<CuponPago> GetCuponPagoPorId(int IdCuponPago)
+        {
+            return await _context.CuponesPagos.AsNoTracking().Where(p => p.Id == IdCuponPago).FirstOrDefaultAsync();
+        }
+
+        /// <summary>
+        /// Lists every active student against one active coupon, one row per student per matching
+        /// period detail. With no payment row the LEFT JOIN leaves cp null, and the ternaries give
+        /// IdCuponPagoAlumno 0, Folio "" and EstatusPago false. An inactive or unknown coupon
+        /// yields an empty list.
+        /// </summary>
+        public async Task<List<AlumnosCuponesPagosViewModel>> GetAlumnosCuponesPagosByIdCuponPago(int IdCuponPago)
+        {
+            return await (from a in _context.Alumnos
+                          join c in _context.CuponesPagos on IdCuponPago equals c.Id
+                          join ped in _context.PeriodosAcademicosDetalles on c.IdPeriodoAcademico equals ped.IdPeriodoAcademico
+                          join pad in _context.PeriodosAcademicosDetalles on ped.IdPeriodoAcademico equals pad.IdPeriodoAcademico
+                          join cp in _context.CuponesPagosAlumnos
+                          on new { IdCuponPago = c.Id, IdAlumno = a.Id } equals new { cp.IdCuponPago, cp.IdAlumno } into cupalu
+                          from cp in cupalu.DefaultIfEmpty() // LEFT JOIN
+                          where a.Estatus == "Activo" && c.Activo == true && a.Activo == true
+                          select new AlumnosCuponesPagosViewModel
+                          {
+                              // Both period-detail joins key on the same period, so a period with
+                              // 3 detail rows gives 3 × 3 = 9 rows per student, each pairing a ped
+                              // with a pad and its Costo.
+                              IdCuponPago = c.Id,
+                              IdCuponPagoAlumno = cp.Id == null ? 0 : cp.Id,
+                              IdPeriodoAcademico = ped.IdPeriodoAcademico,
+                              IdPeriodoAcademicoDetallePago = pad.Id,
+                              IdAlumno = a.Id,
+                              NombreAlumno = a.Nombre,
+                              ApellidoPaterno = a.ApellidoPaterno,
+                              ApellidoMaterno = a.ApellidoMaterno,
+                              EstatusPago = cp.Id == null ? false : true,
+                              Monto = pad.Costo,
+                              IdCarrera = a.IdCarrera != null ? a.IdCarrera.Value : 0,
+                              Carrera = a.Carreras.Nombre,
+                              Correo = a.Correo,
+                              Curp = a.Curp,
+                              Folio = cp.Id == null ? "" : cp.Folio,
+                              FechaHoraPago = cp.Id == null ? null: cp.FechaHoraPago,
+                          }).ToListAsync();
+        }
+        /// <summary>
+        /// Returns the key the database generated, which is filled in only after SaveChangesAsync
+        /// succeeds.
+        /// </summary>
+        public async Task<long> CrearCuponPagoAlumno(CuponPagoAlumno p)
+        {
+            try
+            {
+                _context.CuponesPagosAlumnos.Add(p);
+                await _context.SaveChangesAsync();
+                return p.Id;
+            }
+            catch (Exception ex)
+            {
+                // Only the message survives here. The original exception type, stack trace and
+                // inner exception are dropped.
+                throw new Exception(ex.Message);
+            }
+        }
+        public async Task<int> CrearCuponPago(CuponPago p)
+        {
+            try
+            {
+                _context.CuponesPagos.Add(p);
+                await _context.SaveChangesAsync();
+                return p.Id;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+        public async Task<bool> ActualizarCuponPago(CuponPago p)
+        {
+            try
+            {
+                // Update marks every column modified, so p must carry the full row. Fields left at
+                // their defaults overwrite stored values.
+                _context.CuponesPagos.Update(p);
+                await _context.SaveChangesAsync();
+                return true;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+
+        /// <summary>
+        /// Returns false when no coupon has the id. It sends all columns back, not only Activo,
+        /// because the loaded entity is attached through Update.
+        /// </summary>
+        public async Task<bool> InactivarCuponPago(int IdCuponPago)
+        {
+            try
+            {
+                // The lookup is untracked, so Update can attach p without clashing with an already
+                // tracked copy.
+                var p = await GetCuponPagoPorId(IdCuponPago);
+                if (p != null)
+                {
+                    p.Activo = false;
+                    _context.CuponesPagos.Update(p);
+                    await _context.SaveChangesAsync();
+                    return true;
+                }
+                return false;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+        public async Task<bool> ActivarCuponPago(int IdCuponPago)
+        {
+            try
+            {
+                var p = await GetCuponPagoPorId(IdCuponPago);
+                if (p != null)
+                {
+                    p.Activo = true;
+                    _context.CuponesPagos.Update(p);
+                    await _context.SaveChangesAsync();
+                    return true;
+                }
+                return false;
+            }
+            catch (Exception ex)
+            {
+                throw new Exception(ex.Message);
+            }
+        }
+    }
+}

@@ -1,0 +1,22 @@
+using Microsoft.EntityFrameworkCore;
+using myEduSis.Data;
+using myEduSis.Models;
+
+namespace myEduSis.Services
+{
+    public class ProvinciasService
+    {
+        private readonly MyEduSisContext _context;
+
+        public ProvinciasService(MyEduSisContext context)
+        {
+            _context = context;
+        }
+
+        public async Task<List<Provincia>> GetProvinciasAsync()
+        {
+            var r = await _context.Provincias.ToListAsync(); // Provincias
+            return r;
+        }
+    }
+}
