@@ -139,8 +139,8 @@ namespace myEduSis.Services
             // Ordering by id after the name keeps subjects with the same name in a stable order.
             var lista = await _context.Asignaturas
                                       .OrderBy(a => a.Nombre)
-                                      .ThenBy(a => a.Id)
-                                      .Select(a => new AsignaturaListaViewModel(a.Id, a.Nombre))
+                                      .ThenBy(a => a.IdAsignatura)
+                                      .Select(a => new AsignaturaListaViewModel { IdAsignatura = a.IdAsignatura, AsignaturaNombre = a.Nombre })
                                       .ToListAsync();
             return lista;
         }

@@ -33,52 +33,40 @@ namespace myEduSis.Services
 
             var query = from eq in _context.Equivalencias
 
-                        // 1. Unir con InscripcionCarrera
-                        join ic in _context.InscripcionesCarreras on eq.IdInscripcionCarrera equals ic.Id
+                        // 1. Unir con AsignaturaCarrera
+                        join ac in _context.AsignaturasCarreras on eq.IdAsignaturaCarrera equals ac.Id
 
-                        // 2. Unir con Carrera (desde InscripcionCarrera)
-                        join car in _context.Carreras on ic.IdCarrera equals car.IdCarrera
+                        // 2. Unir con Carrera (desde AsignaturaCarrera)
+                        join car in _context.Carreras on ac.IdCarrera equals car.IdCarrera
 
                         // 3. Unir con Alumnos (tabla Persona)
-                        join p in _context.Persona on eq.IdAlumno equals p.Id
+                        join p in _context.Personas on eq.IdAlumno equals p.Id
 
-                        // 4. Unir con Materia para MATERIA_PENDIENTE (que es un int y puede ser 0)
-                        join mp in _context.Materias on eq.MateriaPendiente equals mp.Id
+                        // 4. Unir con Asignatura (desde AsignaturaCarrera)
+                        join a in _context.Asignaturas on ac.IdAsignatura equals a.IdAsignatura
 
-                        // 5. Unir con Materia para MATERIA_INSCRIPTA (que es un int)
-                        join mi in _context.Materias on eq.MateriaInscripta equals mi.Id
-
-                        // 6. Ordenar
+                        // 5. Ordenar
                         orderby eq.Id descending
 
-                        // 7. Proyectar los resultados
+                        // 6. Proyectar los resultados
                         select new EquivalenciaListaViewModel
                 {
                     // Campos de Equivalencia
                     Id = eq.Id,
-                    EsOtraInstitucion = eq.EsOtraInstitucion ?? "N", // Manejar si puede ser NULL
-                    EsOtraCarrera = eq.EsOtraCarrera ?? "N", // Manejar si puede ser NULL
-                    EsPorCredito = eq.EsPorCredito ?? "N", // Manejar si puede ser NULL
-                    Titulo = eq.Titulo,
-                    FechaCreacion = eq.FechaCreacion,
-                    Activo = eq.Activo ?? false, // Manejar si puede ser NULL
+                    IdAlumno = eq.IdAlumno,
+                    IdAsignaturaCarrera = eq.IdAsignaturaCarrera,
+                    Institucion = eq.Institucion,
+                    Resolucion = eq.Resolucion,
+                    FechaAlta = eq.FechaAlta,
 
-                    // Campos de Carrera (a través de InscripcionCarrera)
-                    NombreCarrera = car.Nombre,
+                    // Campos de Carrera (a través de AsignaturaCarrera)
+                    CarreraNombre = car.Nombre,
 
                     // Campos de Persona (Alumno)
-                    NombreCompletoAlumno = p.NombreCompleto,
+                    AlumnoNombre = p.Nombre + " " + p.Apellido,
 
-                    // Campos de OrigenMateria (independientes)
-                    NombreOrigenMateria = eq.OrigenMateria,
-
-                    // Campos de Materia para MATERIA_PENDIENTE (puede ser 0 o NULL en la BD)
-                    Cod_materia_Pendiente = mp.Id != 0 ? mp.CodMateria : null,
-                    Nombre_materia_pendiente = mp.Descripcion ??  null,
-
-                    // Campos de Materia para MATERIA_INSCRIPTA
-                    Cod_materia_inscripta = mi.CodMateria,
-                    NombreMateriaInscripta = mi.Descripcion
+                    // Campos de Asignatura
+                    AsignaturaNombre = a.Nombre
                 };
 
             return await query.ToListAsync();

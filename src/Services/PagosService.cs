@@ -27,42 +27,29 @@ namespace myEduSis.Services
         }
 
         /// <summary>
-        /// Lists every active student against one active coupon, one row per student per matching
-        /// period detail. With no payment row the LEFT JOIN leaves cp null, and the ternaries give
-        /// IdCuponPagoAlumno 0, Folio "" and EstatusPago false. An inactive or unknown coupon
+        /// Lists every person with an active career enrolment against one active coupon, one row
+        /// per active enrolment with that career's name. With no payment row the LEFT JOIN leaves
+        /// cp null, and IdCuponPagoAlumno and FechaPago are null. An inactive or unknown coupon
         /// yields an empty list.
         /// </summary>
         public async Task<List<AlumnosCuponesPagosViewModel>> GetAlumnosCuponesPagosByIdCuponPago(int IdCuponPago)
         {
-            return await (from a in _context.Alumnos
+            return await (from a in _context.Personas
+                          join ic in _context.InscripcionesCarreras on a.Id equals ic.IdPersona
+                          join car in _context.Carreras on ic.IdCarrera equals car.IdCarrera
                           join c in _context.CuponesPagos on IdCuponPago equals c.Id
-                          join ped in _context.PeriodosAcademicosDetalles on c.IdPeriodoAcademico equals ped.IdPeriodoAcademico
-                          join pad in _context.PeriodosAcademicosDetalles on ped.IdPeriodoAcademico equals pad.IdPeriodoAcademico
                           join cp in _context.CuponesPagosAlumnos
                           on new { IdCuponPago = c.Id, IdAlumno = a.Id } equals new { cp.IdCuponPago, cp.IdAlumno } into cupalu
                           from cp in cupalu.DefaultIfEmpty() // LEFT JOIN
-                          where a.Estatus == "Activo" && c.Activo == true && a.Activo == true
+                          where ic.Activo == true && c.Activo == true
                           select new AlumnosCuponesPagosViewModel
                           {
-                              // Both period-detail joins key on the same period, so a period with
-                              // 3 detail rows gives 3 × 3 = 9 rows per student, each pairing a ped
-                              // with a pad and its Costo.
                               IdCuponPago = c.Id,
-                              IdCuponPagoAlumno = cp.Id == null ? 0 : cp.Id,
-                              IdPeriodoAcademico = ped.IdPeriodoAcademico,
-                              IdPeriodoAcademicoDetallePago = pad.Id,
-                              IdAlumno = a.Id,
-                              NombreAlumno = a.Nombre,
-                              ApellidoPaterno = a.ApellidoPaterno,
-                              ApellidoMaterno = a.ApellidoMaterno,
-                              EstatusPago = cp.Id == null ? false : true,
-                              Monto = pad.Costo,
-                              IdCarrera = a.IdCarrera != null ? a.IdCarrera.Value : 0,
-                              Carrera = a.Carreras.Nombre,
-                              Correo = a.Correo,
-                              Curp = a.Curp,
-                              Folio = cp.Id == null ? "" : cp.Folio,
-                              FechaHoraPago = cp.Id == null ? null: cp.FechaHoraPago,
+                              IdCuponPagoAlumno = cp == null ? null : cp.Id,
+                              IdPersona = a.Id,
+                              Nombre = a.Nombre + " " + a.Apellido,
+                              Carrera = car.Nombre,
+                              FechaPago = cp == null ? null : cp.FechaPago,
                           }).ToListAsync();
         }
         /// <summary>

@@ -1,0 +1,7 @@
+namespace AppUtils
+{
+    public static class AppEnums
+    {
+    }
+
+}
