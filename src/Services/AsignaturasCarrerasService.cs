@@ -113,7 +113,7 @@ namespace myEduSis.Services
                         .FirstOrDefault()!.Value.Year + 1))
                 // Asignaturas de carreras con periodos activos
                 .Where(ac => _context.MatriculacionesPeriodos
-                    .Where(p => DateTime.Now >= p.FechaHoraInicio && DateTime.Now <= p.FechaHoraFin)
+                    .Where(p => p.IdCarrera == ac.IdCarrera && DateTime.Now >= p.FechaHoraInicio && DateTime.Now <= p.FechaHoraFin)
                     .Select(p => p.IdPeriodoCursado)
                     .Contains(ac.IdPeriodoCursado))
                 .OrderBy(ac => ac.Carrera.Nombre)
@@ -325,7 +325,7 @@ namespace myEduSis.Services
                     ac.Activo &&
                     ac.AnioDictado <= anioCursado &&
                     _context.MatriculacionesPeriodos
-                        .Where(pm => carrerasConPeriodoActivo.Contains(pm.IdCarrera))
+                        .Where(pm => pm.IdCarrera == ac.IdCarrera && DateTime.Now >= pm.FechaHoraInicio && DateTime.Now <= pm.FechaHoraFin)
                         .Select(pm => pm.IdPeriodoCursado)
                         .Contains(ac.IdPeriodoCursado) &&
                     !_context.Matriculaciones
@@ -341,7 +341,7 @@ namespace myEduSis.Services
                 // Requirements are looked up by subject and career, so a subject shared between
                 // careers may carry different prerequisites in each one.
                 var requisitos = _context.MatriculacionesRequisitos
-                    .Where(r => r.IdAsignatura == asignatura.IdAsignatura && carrerasConPeriodoActivo.Contains(r.IdCarrera))
+                    .Where(r => r.IdAsignatura == asignatura.IdAsignatura && r.IdCarrera == asignatura.IdCarrera)
                     .ToList();
 
                 // A prerequisite is met only when every requirement row for the subject has a
