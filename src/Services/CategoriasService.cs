@@ -20,7 +20,7 @@ namespace myEduSis.Services
 
         public async Task<Categoria> GetCategoriaByIdAsync(int Id)
         {
-            return await _context.Categorias.Where(p => p.Id == Id).FirstOrDefaultAsync();
+            return await _context.Categorias.AsNoTracking().Where(p => p.Id == Id).FirstOrDefaultAsync();
         }
 
         public async Task<List<Categoria>> GetCategoriasByPeriodosAcademicosAsync(int IdPeriodoAcademico)

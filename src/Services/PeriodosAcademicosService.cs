@@ -20,9 +20,7 @@ namespace myEduSis.Services
         }
         public async Task<PeriodoAcademico> GetPeriodosAcademicosByIdAsync(int Id)
         {
-            // This lookup is tracked. Calling Entry on a new stub with the same id in the same
-            // context afterwards would clash with the tracked instance.
-            return await _context.PeriodosAcademicos.Where(p => p.Id == Id).FirstOrDefaultAsync();
+            return await _context.PeriodosAcademicos.AsNoTracking().Where(p => p.Id == Id).FirstOrDefaultAsync();
         }
 
         /// <summary>
