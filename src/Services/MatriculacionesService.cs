@@ -28,9 +28,7 @@ namespace myEduSis.Services
             }
             catch (Exception e)
             {
-                // Any failure gives null rather than an empty list, so callers must tell "no
-                // enrollments" apart from "query failed".
-                return null;
+                throw new Exception(e.Message);
             }
         }
 
