@@ -2,7 +2,6 @@ using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.EntityFrameworkCore;
 using myEduSis.Data;
 using myEduSis.Models;
-using static AppUtils.AppEnums;
 
 namespace myEduSis.Services
 {

@@ -1,7 +1,0 @@
-namespace AppUtils
-{
-    public static class AppEnums
-    {
-    }
-
-}
