@@ -25,10 +25,9 @@ namespace myEduSis.Services
         {
             // Only active rows are returned; inactive links between subject and career are left
             // out.
-            var asignaturasCarreras = await _context.AsignaturasCarreras   
+            return await _context.AsignaturasCarreras   
                 .Where(p => p.IdCarrera == idCarrera && p.Activo == true)    
                 .ToListAsync();
-            return asignaturasCarreras;
         }
 
         /// <summary>
@@ -38,10 +37,9 @@ namespace myEduSis.Services
         /// <returns>Información de interés de la asignatura.</returns>
         public async Task<List<AsignaturaCarrera>> GetAsignaturasCarrerasPorIdAsignaturaAsync(int idAsignatura)
         {
-            var asignaturasPorCarrera = await _context.AsignaturasCarreras
+            return await _context.AsignaturasCarreras
                 .Where(p => p.IdAsignatura == idAsignatura && p.Activo == true)
                 .ToListAsync();
-            return asignaturasPorCarrera;
         }
 
         /// <summary>
@@ -51,8 +49,7 @@ namespace myEduSis.Services
         public async Task<List<AsignaturaCarrera>> GetAsignaturasCarrerasAsync()
         {
             // Returns every row, including inactive ones, unlike the filtered queries above.
-            var asignaturasCarreras = await _context.AsignaturasCarreras.ToListAsync();
-            return asignaturasCarreras;
+            return await _context.AsignaturasCarreras.ToListAsync();
         }
 
         /// <summary>
@@ -61,8 +58,7 @@ namespace myEduSis.Services
         /// <returns>Arreglo con los diferentes seleccionables predefinidos.</returns>
         public async Task<List<PeriodoCursado>> GetPeriodosCursadosAsync()
         {
-            var asignaturasCarreras = await _context.PeriodosCursados.ToListAsync();
-            return asignaturasCarreras;
+            return await _context.PeriodosCursados.ToListAsync();
         }
 
         /// <summary>
@@ -73,7 +69,7 @@ namespace myEduSis.Services
         {
             // Ordered by career name and then by the order within the career, and the name joins
             // career and subject so entries from different careers can be told apart.
-            var pacs = await _context.AsignaturasCarreras
+            return await _context.AsignaturasCarreras
             .Where(ac => ac.Activo)
             .OrderBy(ac => ac.Carrera.Nombre)
             .ThenBy(ac => ac.Orden)
@@ -84,8 +80,6 @@ namespace myEduSis.Services
                 AnioCursado = ac.AnioDictado
             })
             .ToListAsync();
-
-            return pacs;
         }
 
         /// <summary>
@@ -98,7 +92,7 @@ namespace myEduSis.Services
         /// <returns>Lista de AsignaturaCarreraViewModel disponibles para matrícula concreta.</returns>
         public async Task<List<AsignaturaCarreraViewModel>> GetAsignaturasCarrerasByAlumnoIncludesAsync(int studentId)
         {
-            var pacs = await _context.AsignaturasCarreras
+            return await _context.AsignaturasCarreras
                 .Where(ac => ac.Activo)
                 // Asignaturas de carreras donde está inscrito
                 .Where(ac => _context.InscripcionesCarreras
@@ -126,8 +120,6 @@ namespace myEduSis.Services
                     AnioCursado = ac.AnioDictado
                 })
                 .ToListAsync();
-
-            return pacs;
         }
 
         /// <summary>
@@ -137,12 +129,11 @@ namespace myEduSis.Services
         public async Task<List<AsignaturaListaViewModel>> GetAsignaturasListaCompletaAsync()
         {
             // Ordering by id after the name keeps subjects with the same name in a stable order.
-            var lista = await _context.Asignaturas
+            return await _context.Asignaturas
                                       .OrderBy(a => a.Nombre)
                                       .ThenBy(a => a.IdAsignatura)
                                       .Select(a => new AsignaturaListaViewModel { IdAsignatura = a.IdAsignatura, AsignaturaNombre = a.Nombre })
                                       .ToListAsync();
-            return lista;
         }
 
         /// <summary>
@@ -154,10 +145,9 @@ namespace myEduSis.Services
         {
             // Returns every subject-career linked to the given course, with no filter on active
             // state.
-            var asignaturasCarrerasLms = await _context.AsignaturasCarrerasLms
+            return await _context.AsignaturasCarrerasLms
                                                        .Where(p => p.IdLms == CourseId)
                                                        .ToListAsync();
-            return asignaturasCarrerasLms;
         }
 
         /// <summary>
@@ -168,8 +158,7 @@ namespace myEduSis.Services
         /// <returns>Verdadero o falso.</returns>
         private async Task<bool> ExisteAsignacionLms(int CourseId, int IdAsignaturaCarrera)
         {
-            var Existe = await _context.AsignaturasCarrerasLms.AnyAsync(i => i.IdLms == CourseId && i.IdAsignaturaCarrera == IdAsignaturaCarrera);
-            return Existe;
+            return await _context.AsignaturasCarrerasLms.AnyAsync(i => i.IdLms == CourseId && i.IdAsignaturaCarrera == IdAsignaturaCarrera);
         }
 
         /// <summary>
@@ -187,8 +176,8 @@ namespace myEduSis.Services
                     // Existing links are skipped, so repeating the call with the same ids adds no
                     // duplicates. Each new link is saved on its own, so a failure part way keeps
                     // the links saved before it.
-                    var alta = await ExisteAsignacionLms(_idLms, item);
-                    if (!alta)
+                    var existe = await ExisteAsignacionLms(_idLms, item);
+                    if (!existe)
                     {
                         var ac = new AsignaturaCarreraLms();
                         ac.IdAsignaturaCarrera = item;
@@ -221,18 +210,18 @@ namespace myEduSis.Services
                 // Links of this course whose subject-career was not among the ids submitted are
                 // deleted; links that were submitted but do not exist are not created here. An
                 // empty list removes every link of the course.
-                var asignaturasCarrerasBaja = _context.AsignaturasCarrerasLms
+                var asignaturasCarrerasCurso = _context.AsignaturasCarrerasLms
                                                     .Where(ic => ic.IdLms == CourseId)
                                                     .ToList();
 
-                var asignaturasCarrerasModificar = asignaturasCarrerasBaja
+                var asignaturasCarrerasBaja = asignaturasCarrerasCurso
                                                 .Where(ic => !idAsignaturasCarreras.Contains(ic.IdAsignaturaCarrera))
                                                 .ToList();
 
                 // Nothing is saved when every existing link is still selected.
-                if (asignaturasCarrerasModificar.Any())
+                if (asignaturasCarrerasBaja.Any())
                 {
-                    _context.AsignaturasCarrerasLms.RemoveRange(asignaturasCarrerasModificar);
+                    _context.AsignaturasCarrerasLms.RemoveRange(asignaturasCarrerasBaja);
                     _context.SaveChanges();
                 }
 
@@ -256,8 +245,8 @@ namespace myEduSis.Services
                 // The entity is attached as modified only when a link with the same course and
                 // subject-career already exists; otherwise nothing is written and the call still
                 // reports true.
-                var alta = await ExisteAsignacionLms(inscripcion.IdLms, inscripcion.IdAsignaturaCarrera);
-                if (alta)
+                var existe = await ExisteAsignacionLms(inscripcion.IdLms, inscripcion.IdAsignaturaCarrera);
+                if (existe)
                 {
                     _context.AsignaturasCarrerasLms.Update(inscripcion);
                     await _context.SaveChangesAsync();
@@ -279,7 +268,7 @@ namespace myEduSis.Services
         public List<AsignaturaCarrera> ObtenerAsignaturasDisponibles(int idPersona)
         {
             // 1. Obtener información del alumno
-            var alumno = _context.EstudiantesInfo
+            var fechaIngreso = _context.EstudiantesInfo
                 .Where(ei => ei.PersonaId == idPersona)
                 .Select(ei => ei.fechaIngreso)
                 .FirstOrDefault();
@@ -287,8 +276,8 @@ namespace myEduSis.Services
             // Year of study counts the calendar year of entry as year 1: entering in 2022 and
             // running in 2024 gives 2024 - 2022 + 1 = 3, so subjects taught in years 1 to 3
             // qualify. A student with no entry date is treated as year 1.
-            int anioCursado = alumno.HasValue
-                ? DateTime.Now.Year - alumno.Value.Year + 1
+            int anioCursado = fechaIngreso.HasValue
+                ? DateTime.Now.Year - fechaIngreso.Value.Year + 1
                 : 1;
 
             // 1.1 Obtener carreras del alumno

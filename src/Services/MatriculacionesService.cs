@@ -23,8 +23,7 @@ namespace myEduSis.Services
             {
                 // Enrollments in state 5 are left out here, as in the subject and period lookups;
                 // the by-id, by-equivalence and full-list lookups return them too.
-                List<Matriculacion> p = await _context.Matriculaciones.Where(p => p.IdAlumno == IdPersona && p.IdEstadoMatricula!=5).ToListAsync();
-                return p;
+                return await _context.Matriculaciones.Where(p => p.IdAlumno == IdPersona && p.IdEstadoMatricula!=5).ToListAsync();
             }
             catch (Exception e)
             {
@@ -34,40 +33,35 @@ namespace myEduSis.Services
 
         public async Task<Matriculacion> GetMatriculacionPorIdAsync(int Id)
         {
-            Matriculacion p = await _context.Matriculaciones.Where(p => p.Id == Id).FirstOrDefaultAsync();
-            return p;
+            return await _context.Matriculaciones.Where(p => p.Id == Id).FirstOrDefaultAsync();
         }
 
         public async Task<Matriculacion> GetMatriculacionPorIdEquivalenciaAsync(int IdEquivalencia)
         {
             // Only the first match is returned, with no ordering, so if several enrollments share
             // an equivalence which one comes back is not fixed.
-            Matriculacion p = await _context.Matriculaciones.Where(p => p.idEquivalencia == IdEquivalencia).FirstOrDefaultAsync();
-            return p;
+            return await _context.Matriculaciones.Where(p => p.idEquivalencia == IdEquivalencia).FirstOrDefaultAsync();
         }
 
         public async Task<List<Matriculacion>> GetMatriculacionesPorIdAsignaturaCarreraAsync(int idAsignaturaCarrera)
         {
-            List<Matriculacion> p = await _context.Matriculaciones.Where(p => p.IdAsignaturaCarrera == idAsignaturaCarrera && p.IdEstadoMatricula!=5).ToListAsync();
-            return p;
+            return await _context.Matriculaciones.Where(p => p.IdAsignaturaCarrera == idAsignaturaCarrera && p.IdEstadoMatricula!=5).ToListAsync();
         }
 
         public async Task<List<Matriculacion>> GetMatriculacionesPorIdPeriodoMatriculacionAsync(int idPeriodo)
         {
-            List<Matriculacion> m = await _context.Matriculaciones.Where(p => p.IdMatriculacionPeriodo == idPeriodo && p.IdEstadoMatricula != 5).ToListAsync();
-            return m;
+            return await _context.Matriculaciones.Where(p => p.IdMatriculacionPeriodo == idPeriodo && p.IdEstadoMatricula != 5).ToListAsync();
         }
 
         public async Task<List<Matriculacion>> GetMatriculacionesAsync()
         {
-            List<Matriculacion> m = await _context.Matriculaciones.ToListAsync();
-            return m;
+            return await _context.Matriculaciones.ToListAsync();
         }
         public async Task<List<AsignaturaCarreraViewModel>> GetAsignaturasCarrerasIncludesAsync()
         {
             // Only active subjects are listed, sorted by programme name and then by their order
             // inside it. The label joins both names, for example "Programme / Subject".
-            List<AsignaturaCarreraViewModel> lista = await _context.AsignaturasCarreras
+            return await _context.AsignaturasCarreras
                 .Where(ac=>ac.Activo==true)
                  .OrderBy(ac => ac.Carrera.Nombre)
                  .ThenBy(ac => ac.Orden)
@@ -77,27 +71,22 @@ namespace myEduSis.Services
                      Nombre = ac.Carrera.Nombre + " / " + ac.Asignatura.Nombre,
                  })
                  .ToListAsync();
-
-            return lista;
         }
 
 
 
         public async Task<List<AsignaturaCarreraLms>> GetAsignaturaCarreraLmsPorIdLmsCourseAsync(int CourseId)
         {
-            List<AsignaturaCarreraLms> p = await _context.AsignaturasCarrerasLms.Where(p => p.IdLms == CourseId).ToListAsync();
-            return p;
+            return await _context.AsignaturasCarrerasLms.Where(p => p.IdLms == CourseId).ToListAsync();
         }
         public async Task<List<AsignaturaCarreraLms>> GetAsignaturaCarreraLmsPorIdAsignaturaCarreraAsync(int idAsignaturaCarrera)
         {
-            List<AsignaturaCarreraLms> p = await _context.AsignaturasCarrerasLms.Where(p => p.IdAsignaturaCarrera == idAsignaturaCarrera).ToListAsync();
-            return p;
+            return await _context.AsignaturasCarrerasLms.Where(p => p.IdAsignaturaCarrera == idAsignaturaCarrera).ToListAsync();
         }
 
         private async Task<bool> ExisteAsignacionLms(int CourseId, int IdAsignaturaCarrera)
         {
-            bool ric = await _context.AsignaturasCarrerasLms.AnyAsync(i => i.IdLms == CourseId && i.IdAsignaturaCarrera == IdAsignaturaCarrera);
-            return ric;
+            return await _context.AsignaturasCarrerasLms.AnyAsync(i => i.IdLms == CourseId && i.IdAsignaturaCarrera == IdAsignaturaCarrera);
         }
 
 
@@ -162,8 +151,8 @@ namespace myEduSis.Services
                 {
                     // Links that already exist are skipped, so repeating a call or passing
                     // duplicate ids adds no second row for the same course and subject.
-                    bool p = await ExisteAsignacionLms(_idLms, id);
-                    if (!p)
+                    bool existe = await ExisteAsignacionLms(_idLms, id);
+                    if (!existe)
                     {
                         AsignaturaCarreraLms ic = new AsignaturaCarreraLms();
                         ic.IdAsignaturaCarrera = id;
@@ -191,12 +180,12 @@ namespace myEduSis.Services
                 // Loads every link of the course into memory and removes those whose subject id is
                 // not in the list, so the list is the full set of subjects to keep. An empty list
                 // unlinks the course from all its subjects.
-                List<AsignaturaCarreraLms> icO = (_context.AsignaturasCarrerasLms.Where(ic => ic.IdLms == CourseId).ToList());
-                List<AsignaturaCarreraLms> icB = (icO.Where(ic => !idAsignaturasCarreras.Contains(ic.IdAsignaturaCarrera)).ToList());
+                List<AsignaturaCarreraLms> asignaturasCarrerasCurso = _context.AsignaturasCarrerasLms.Where(ic => ic.IdLms == CourseId).ToList();
+                List<AsignaturaCarreraLms> asignaturasCarrerasBaja = asignaturasCarrerasCurso.Where(ic => !idAsignaturasCarreras.Contains(ic.IdAsignaturaCarrera)).ToList();
 
-                if (icB.Any())
+                if (asignaturasCarrerasBaja.Any())
                 {
-                    _context.AsignaturasCarrerasLms.RemoveRange(icB);
+                    _context.AsignaturasCarrerasLms.RemoveRange(asignaturasCarrerasBaja);
                     _context.SaveChanges();
                 }
                 return true;
@@ -213,8 +202,8 @@ namespace myEduSis.Services
             {
                 // The entity is updated only when a link with the same course and subject already
                 // exists; otherwise nothing is written and the result is still true.
-                bool p2 = await ExisteAsignacionLms(p.IdLms, p.IdAsignaturaCarrera);
-                if (p2)
+                bool existe = await ExisteAsignacionLms(p.IdLms, p.IdAsignaturaCarrera);
+                if (existe)
                 {
                     _context.AsignaturasCarrerasLms.Update(p);
                     await _context.SaveChangesAsync();
