@@ -35,8 +35,7 @@ namespace myEduSis.Services
         public async Task<List<MatriculacionPeriodo>> GetMatriculacionesPeriodosActivosPorIdPersonaAsync(int idPersona)
         {
             var inscCarreras = await _context.InscripcionesCarreras.Where(c => c.IdPersona == idPersona).Select(c => c.IdCarrera).ToListAsync();
-            var matriculaciones = await _context.MatriculacionesPeriodos.Where(p => inscCarreras.Contains(p.IdCarrera) && DateTime.Now >= p.FechaHoraInicio && DateTime.Now <= p.FechaHoraFin && p.Automatriculacion == true).ToListAsync();
-            return matriculaciones;
+            return await _context.MatriculacionesPeriodos.Where(p => inscCarreras.Contains(p.IdCarrera) && DateTime.Now >= p.FechaHoraInicio && DateTime.Now <= p.FechaHoraFin && p.Automatriculacion == true).ToListAsync();
         }
 
         public async Task<List<MatriculacionPeriodo>> GetMatriculacionesPeriodosAsync()

@@ -26,7 +26,7 @@ namespace myEduSis.Services
 			try
 			{
 				// Query SQL primera lista de Alumnos
-				var listaEstudiantes = await _context.Personas
+				return await _context.Personas
 					.Join(
 						_context.Usuarios,
 						persona => persona.Id,
@@ -75,7 +75,6 @@ namespace myEduSis.Services
 					})
 					.Distinct()
 					.ToListAsync();
-				return listaEstudiantes;
 			}
 			catch (Exception ex)
 			{
@@ -95,7 +94,7 @@ namespace myEduSis.Services
 	        try
 	        {
 		        // Query SQL lista de Profesores
-		        var listaProfesores = await _context.Personas
+		        return await _context.Personas
 			        .Join(
 				        _context.Usuarios,
 				        persona => persona.Id,
@@ -113,7 +112,6 @@ namespace myEduSis.Services
 			        })
 			        .Distinct()
 			        .ToListAsync();
-		        return listaProfesores;
 	        }
 	        catch (Exception ex)
 	        {
@@ -125,8 +123,7 @@ namespace myEduSis.Services
 
         public async Task<Persona> GetPersonaByIdAsync (int IdPersona)
         {
-            Persona persona = await _context.Personas.FirstOrDefaultAsync( u => u.Id == IdPersona);
-            return persona;
+            return await _context.Personas.FirstOrDefaultAsync( u => u.Id == IdPersona);
         }
 
 		/// <summary>
@@ -135,8 +132,7 @@ namespace myEduSis.Services
 		/// </summary>
 		public async Task<Persona> GetPersonaByDocumentoOrEmailAsync(string Documento,string Email)
 		{
-			Persona persona = await _context.Personas.FirstOrDefaultAsync(u => u.Documento == Documento || u.Email == Email);
-			return persona;
+			return await _context.Personas.FirstOrDefaultAsync(u => u.Documento == Documento || u.Email == Email);
 		}
 
 		/// <summary>

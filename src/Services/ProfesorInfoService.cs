@@ -18,14 +18,12 @@ namespace myEduSis.Services
 
         public async Task<ProfesorInfo> GetProfesorInfoByIdAsync(int Id)
         {
-            var r = await _context.ProfesorInfo.AsNoTracking().FirstOrDefaultAsync(u => u.Id == Id);
-            return r;
+            return await _context.ProfesorInfo.AsNoTracking().FirstOrDefaultAsync(u => u.Id == Id);
         }
 
         public async Task<ProfesorInfo> GetProfesorInfoByIdPersonaAsync(int IdPersona)
         {
-            var r = await _context.ProfesorInfo.AsNoTracking().FirstOrDefaultAsync(u => u.IdPersona == IdPersona);
-            return r;
+            return await _context.ProfesorInfo.AsNoTracking().FirstOrDefaultAsync(u => u.IdPersona == IdPersona);
         }
 
         public async Task<int> PostProfesorInfo(ProfesorInfo p)

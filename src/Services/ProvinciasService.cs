@@ -15,8 +15,7 @@ namespace myEduSis.Services
 
         public async Task<List<Provincia>> GetProvinciasAsync()
         {
-            var r = await _context.Provincias.ToListAsync(); // Provincias
-            return r;
+            return await _context.Provincias.ToListAsync();
         }
     }
 }

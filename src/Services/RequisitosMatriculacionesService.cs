@@ -15,8 +15,7 @@ namespace myEduSis.Services
 
         public async Task<List<RequisitoMatriculacion>> GetRequisitosMatriculacionesAsync()
         {
-            var r = await _context.MatriculacionesRequisitos.ToListAsync();
-            return r;
+            return await _context.MatriculacionesRequisitos.ToListAsync();
         }
     }
 }

@@ -15,8 +15,7 @@ namespace myEduSis.Services
 
         public async Task<List<TipoDocumento>> GetTiposDocumentosAsync()
         {
-            var r = await _context.TiposDocumentos.ToListAsync(); // Tipos de documentos
-            return r;
+            return await _context.TiposDocumentos.ToListAsync();
         }
     }
 }

@@ -19,10 +19,8 @@ namespace myEduSis.Services
 
         public async Task<Usuario> GetUserByIdAsync(int userId)
         {
-            var u = await _context.Usuarios
+            return await _context.Usuarios
                                      .FirstOrDefaultAsync(u => u.IdPersona == userId && u.Activo);
-
-            return u;
         }
 
 		public async Task<bool> PostUsuario(Usuario u)
